@@ -39,8 +39,7 @@ namespace AESorDES
             byte[] cBytes = encoding.GetBytes(content);
             signer.BlockUpdate(cBytes, 0, cBytes.Length);
             byte[] signs = signer.GenerateSignature();
-            string sign_return = Convert.ToBase64String(signs);
-            return sign_return;
+            return Convert.ToBase64String(signs);
         }
 
         public bool VerifyMD5withRsa(string content, string signData, string publickey)
